@@ -78,9 +78,7 @@ namespace Qarth
 
 	public class TMonoSingleton<T> : MonoSingleton where T : MonoSingleton, new()
 	{
-		private static T s_Instance;
-
-		public static T S => s_Instance ??= new GameObject().AddComponent<T>();
+		public static T S { get; } = new GameObject().AddComponent<T>();
 	}
 
 	public class Timer : TMonoSingleton<Timer>
