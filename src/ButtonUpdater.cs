@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using Qarth;
-using SydaTia.Game;
 
 namespace SydaTia.Game
 {
