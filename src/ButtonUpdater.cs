@@ -19,15 +19,15 @@ namespace SydaTia.Game
 		/// <param name="name">Name.</param>
 		public static ButtonUpdater GetUpdater(string name)
 		{
-			ButtonUpdater controller = null;
+			ButtonUpdater updater = null;
 			// A failed creation returns null, and that null is cached under the name, so later
 			// calls never retry and always return null.
-			if (!m_UpdaterMap.TryGetValue(name, out controller))
+			if (!m_UpdaterMap.TryGetValue(name, out updater))
 			{
-				controller = CreateButtonUpdater(name);
-				m_UpdaterMap.Add(name, controller);
+				updater = CreateButtonUpdater(name);
+				m_UpdaterMap.Add(name, updater);
 			}
-			return controller;
+			return updater;
 		}
 
 		/// <returns>The button updater.</returns>
