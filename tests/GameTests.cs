@@ -5,7 +5,7 @@ using Xunit;
 using static UnityEngine.GameObject;
 using static Xunit.Assert;
 
-public class JobTests
+public class GameTests
 {
 	[Fact]
 	public void ObjectIsRecycledOnceItsDelayHasPassed()
